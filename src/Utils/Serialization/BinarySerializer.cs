@@ -1,0 +1,6 @@
+namespace Framework.Utils.Serialization
+{
+    public class BinarySerializer
+    {
+    }
+}
