@@ -1,0 +1,6 @@
+namespace Framework.InputSystem
+{
+	public class Cursors
+	{
+	}
+}
