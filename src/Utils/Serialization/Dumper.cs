@@ -10,6 +10,8 @@ namespace Framework.Utils.Serialization
         public static void SaveObjectToXML<T>(T obj,string filePath)
         {
             var xmlString = XMLSerializator.XMLSerializeObject(obj);
+            if (xmlString == null)
+                return;
             var bytes = XMLSerializator.StringToUTF8ByteArray(xmlString);
             WriteByteArray(bytes, filePath);
         }
