@@ -24,8 +24,7 @@ namespace Framework.Utils.Serialization
         {
             var bytes = ReadByteArray(filePath);
             var xmlString = XMLSerializator.UTF8ByteArrayToString(bytes);
-            var deserialized = XMLSerializator.XMLDeserializeObject<T>(xmlString);
-            return deserialized;
+            return XMLSerializator.XMLDeserializeObject<T>(xmlString);
         }
        
 

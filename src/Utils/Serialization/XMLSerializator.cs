@@ -16,16 +16,11 @@ namespace Framework.Utils.Serialization
         {
             try
             {
-                String XmlizedString = null;
                 MemoryStream memoryStream = new MemoryStream();
                 XmlSerializer xs = new XmlSerializer(typeof(T));
                 XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
                 xs.Serialize(xmlTextWriter, pObject);
-                // The writer's base stream is the memory stream passed to it, so the serialized
-                // bytes are read back from that stream.
-                memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-                XmlizedString = UTF8ByteArrayToString(memoryStream.ToArray());
-                return XmlizedString;
+                return UTF8ByteArrayToString(memoryStream.ToArray());
             }
             catch (Exception e)
             {
@@ -68,8 +63,7 @@ namespace Framework.Utils.Serialization
             if (characters != null)
             {
                 UTF8Encoding encoding = new UTF8Encoding();
-                string constructedString = encoding.GetString(characters);
-                return (constructedString);
+                return encoding.GetString(characters);
             }
             return "";
         }
@@ -80,8 +74,7 @@ namespace Framework.Utils.Serialization
         public static Byte[] StringToUTF8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            Byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
     }
 }
