@@ -114,19 +114,19 @@ namespace Framework.Utils.Serialization
         {
             bool error = false;
             byte[] returnBytes = null;
-            BinaryReader streamReader = null;
+            BinaryReader binaryReader = null;
             try
             {
-                streamReader = new BinaryReader(File.Open(filePath, FileMode.Open, FileAccess.Read));
+                binaryReader = new BinaryReader(File.Open(filePath, FileMode.Open, FileAccess.Read));
 
-                byte[] test = new byte[3];
+                byte[] probe = new byte[3];
                 // This one-byte probe tells an empty file apart before the whole file is read.
-                int readSize = streamReader.Read(test, 0, 1);
+                int readSize = binaryReader.Read(probe, 0, 1);
                 if (readSize != 0)
                 {
                     // The probe consumed a byte, so rewind before reading the full length.
-                    streamReader.BaseStream.Seek(0, SeekOrigin.Begin);
-                    returnBytes = streamReader.ReadBytes((int) streamReader.BaseStream.Length);
+                    binaryReader.BaseStream.Seek(0, SeekOrigin.Begin);
+                    returnBytes = binaryReader.ReadBytes((int) binaryReader.BaseStream.Length);
                 }
                 
             }
@@ -136,8 +136,8 @@ namespace Framework.Utils.Serialization
             }
             finally
             {
-                if(streamReader!=null)
-                    streamReader.Close();
+                if(binaryReader!=null)
+                    binaryReader.Close();
             }
 
             
